@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// The loading image, shown once loadingstart is raised.
+/// </summary>
+public class LoadingImage : MonoBehaviour
+{
+    public static bool loadingstart;
+}
