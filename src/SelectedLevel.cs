@@ -220,28 +220,28 @@ public class SelectedLevel : MonoBehaviour
             DragonCounter.totalanimals = 8;
             DragonCounter.activeanimals = 8;
             GUI_Controller.time_Limit = 40;
-            GUI_Controller.hint = "Hunt Seven deer with\nsniper gun.";
+            GUI_Controller.hint = "Hunt Eight deer with\nsniper gun.";
         }
         else if (selectedlevel == 17)
         {
             DragonCounter.totalanimals = 9;
             DragonCounter.activeanimals = 9;
             GUI_Controller.time_Limit = 40;
-            GUI_Controller.hint = "Hunt Eight deer with\nsniper gun.";
+            GUI_Controller.hint = "Hunt Nine deer with\nsniper gun.";
         }
         else if (selectedlevel == 18)
         {
             DragonCounter.totalanimals = 9;
             DragonCounter.activeanimals = 9;
             GUI_Controller.time_Limit = 40;
-            GUI_Controller.hint = "Hunt Eight deer with\nsniper gun.";
+            GUI_Controller.hint = "Hunt Nine deer with\nsniper gun.";
         }
         else if (selectedlevel == 19)
         {
             DragonCounter.totalanimals = 10;
             DragonCounter.activeanimals = 10;
             GUI_Controller.time_Limit = 45;
-            GUI_Controller.hint = "Hunt Nine deer with\nsniper gun.";
+            GUI_Controller.hint = "Hunt Ten deer with\nsniper gun.";
         }
         else if (selectedlevel == 20)
         {
