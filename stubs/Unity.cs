@@ -18,19 +18,21 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
-        internal const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
         class Routine { public MonoBehaviour owner; public string name; public IEnumerator body; public float due; }
         static readonly List<Routine> routines = new List<Routine>();
 
         // Runs the named method at once up to its first yield, then at each due frame.
         public void StartCoroutine(string methodName)
         {
-            var body = (IEnumerator)GetType().GetMethod(methodName, AnyInstance, null, Type.EmptyTypes, null).Invoke(this, null);
+            var body = (IEnumerator)Call(methodName);
             var routine = new Routine { owner = this, name = methodName, body = body };
             routines.Add(routine);
             Resume(routine);
         }
+
+        // Calls the script's method of that name with no arguments, private ones too, if it has one.
+        internal object Call(string methodName) =>
+            GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)?.Invoke(this, null);
 
         public void StopCoroutine(string methodName) => routines.RemoveAll(r => r.owner == this && r.name == methodName);
 
@@ -85,7 +87,7 @@ namespace UnityEngine
         public void SendMessage(string methodName)
         {
             foreach (var script in components.OfType<MonoBehaviour>().ToList())
-                script.GetType().GetMethod(methodName, MonoBehaviour.AnyInstance, null, Type.EmptyTypes, null)?.Invoke(script, null);
+                script.Call(methodName);
         }
     }
 
