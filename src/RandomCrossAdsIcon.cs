@@ -17,9 +17,9 @@ public class RandomCrossAdsIcon : MonoBehaviour
     public void RandomAdsIcon()
     {
         Debug.Log("adsIcon.Length: "+adsIcon.Length);
-        // Integer Random.Range excludes its upper bound, so the index falls in 1..Length-1. With 5
-        // icons, for example, it is 1 to 4.
-        int random = Random.Range(1, adsIcon.Length);
+        // Integer Random.Range excludes its upper bound, so the index falls in 0..Length-1. With 5
+        // icons, for example, it is 0 to 4.
+        int random = Random.Range(0, adsIcon.Length);
         // Only the chosen icon is activated and every other entry is deactivated, so every element
         // must be assigned.
         for (int i = 0; i < adsIcon.Length; i++)

@@ -114,14 +114,13 @@ public class ScriptTests : IDisposable
     }
 
     [Fact]
-    public void OneCrossPromotionIconShowsAndNeverTheFirst()
+    public void OneCrossPromotionIconShows()
     {
         Load();
         var icons = scene.crossAds.adsIcon;
         for (int draw = 0; draw < 50; draw++)
         {
             Assert.Single(icons, icon => icon.activeSelf);
-            Assert.False(icons[0].activeSelf);
             scene.crossAds.RandomAdsIcon();
         }
     }
