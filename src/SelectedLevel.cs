@@ -29,7 +29,7 @@ public class SelectedLevel : MonoBehaviour
         }
 
         // A missing key reads as 0, which still leaves level 1 open.
-        completedlevels = PlayerPrefs.GetInt("StagLevelCompleted"); ;
+        completedlevels = PlayerPrefs.GetInt("StagLevelCompleted");
         Debug.Log("completedlevels:" + completedlevels);
         GetWhichLevelLocked();
         // The first page starts visible, so only the right arrow is offered.
